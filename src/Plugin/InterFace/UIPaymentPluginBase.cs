@@ -1,6 +1,5 @@
 using System;
 using Renbemex.Model;
-using Renbemex.Action;
 using Renbemex.Utils;
 using Renbemex.Plugin.InterFace;
 using Renbemex.Service;

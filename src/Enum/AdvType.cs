@@ -1,0 +1,8 @@
+namespace Renbemex.Enum
+{
+    public enum AdvType
+    {
+        Image,
+        Video
+    }
+}

@@ -1,0 +1,8 @@
+namespace Renbemex.Enum
+{
+    public enum Language
+    {
+        zh_CN,
+        en_US
+    }
+}

@@ -1,0 +1,7 @@
+namespace Renbemex.Enum
+{
+    public enum SNSTYPE
+    {
+        FACEBOOK
+    }
+}

@@ -1,0 +1,7 @@
+namespace Renbemex.Model
+{
+    public class DeviceInfo
+    {
+        public string UDID;
+    }
+}

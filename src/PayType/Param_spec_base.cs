@@ -1,0 +1,6 @@
+namespace Renbemex.PayType
+{
+    public class Param_spec_base
+    {
+    }
+}

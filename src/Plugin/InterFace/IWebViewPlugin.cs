@@ -1,0 +1,6 @@
+namespace Renbemex.Plugin.InterFace
+{
+    public interface IWebViewPlugin
+    {
+    }
+}

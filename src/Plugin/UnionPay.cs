@@ -1,0 +1,8 @@
+using Renbemex.Plugin.InterFace;
+
+namespace Renbemex.Plugin
+{
+    public class UnionPay : PaymentPluginBase
+    {
+    }
+}

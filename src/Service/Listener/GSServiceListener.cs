@@ -1,0 +1,9 @@
+using Renbemex.Model;
+
+namespace Renbemex.Service.Listener
+{
+    public interface GSServiceListener
+    {
+        void OnGetLoginGameServersComplete(ServerResultMsg msg, object state);
+    }
+}

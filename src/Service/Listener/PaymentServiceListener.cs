@@ -1,0 +1,6 @@
+namespace Renbemex.Service.Listener
+{
+    public interface PaymentServiceListener
+    {
+    }
+}
