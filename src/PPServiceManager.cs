@@ -115,10 +115,10 @@ namespace Renbemex
         public Language locale;
         public string version = "";
 
-        public static string PP_SERVER_URL = "http://cn-gateway.example/pp/httpService.do";
-        public static string PP_PaymentWebUrl = "http://pay.cn-gateway.example/pp/v2Pay.do";
-        public static string PP_LoginWebUrl = "http://cn-gateway.example/pp/start.do";
-        public static string PP_PaymentUrl = "http://cn-gateway.example/pp/pay.do";
+        public static string PP_SERVER_URL = "https://cn-gateway.example/pp/httpService.do";
+        public static string PP_PaymentWebUrl = "https://pay.cn-gateway.example/pp/v2Pay.do";
+        public static string PP_LoginWebUrl = "https://cn-gateway.example/pp/start.do";
+        public static string PP_PaymentUrl = "https://cn-gateway.example/pp/pay.do";
 		public static string StandalonePayUrl = "http://203.0.113.10:8080/pp/httpService.do";
 
         public static bool isDebug = false;
@@ -139,17 +139,17 @@ namespace Renbemex
             }
             else if(isBeiJing)
             {
-                PP_SERVER_URL = "http://cn-gateway.example/pp/httpService.do";
-                PP_PaymentWebUrl = "http://pay.cn-gateway.example/pp/v2Pay.do";
-                PP_LoginWebUrl = "http://cn-gateway.example/pp/start.do";
-                PP_PaymentUrl = "http://cn-gateway.example/pp/pay.do";
+                PP_SERVER_URL = "https://cn-gateway.example/pp/httpService.do";
+                PP_PaymentWebUrl = "https://pay.cn-gateway.example/pp/v2Pay.do";
+                PP_LoginWebUrl = "https://cn-gateway.example/pp/start.do";
+                PP_PaymentUrl = "https://cn-gateway.example/pp/pay.do";
             }
 			else
 			{
-				PP_SERVER_URL = "http://global-gateway.example/pp/httpService.do";
-				PP_PaymentWebUrl = "http://pay.global-gateway.example/pp/v2Pay.do";
-				PP_LoginWebUrl = "http://global-gateway.example/pp/start.do";
-				PP_PaymentUrl = "http://global-gateway.example/pp/pay.do";
+				PP_SERVER_URL = "https://global-gateway.example/pp/httpService.do";
+				PP_PaymentWebUrl = "https://pay.global-gateway.example/pp/v2Pay.do";
+				PP_LoginWebUrl = "https://global-gateway.example/pp/start.do";
+				PP_PaymentUrl = "https://global-gateway.example/pp/pay.do";
 			}
 
             try

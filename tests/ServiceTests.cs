@@ -72,7 +72,7 @@ namespace Renbemex.Tests
             Assert.Equal("http://203.0.113.10:8081/pp/start.do", PPConfigs.PP_LoginWebUrl);
             configs.setDebug(false, false);
             Assert.False(PPConfigs.isDebug);
-            Assert.Equal("http://global-gateway.example/pp/httpService.do", PPConfigs.PP_SERVER_URL);
+            Assert.Equal("https://global-gateway.example/pp/httpService.do", PPConfigs.PP_SERVER_URL);
 
             Application.platform = RuntimePlatform.Android;
             try
@@ -81,8 +81,8 @@ namespace Renbemex.Tests
                 configs.setDebug(false, true);
                 AndroidJavaClass jc = new AndroidJavaClass("com.Renbemex.PPConfigs");
                 Assert.Equal("androidGame", jc.GetStatic<string>("gameName"));
-                Assert.Equal("http://cn-gateway.example/pp/httpService.do", jc.GetStatic<string>("PP_SERVER_URL"));
-                Assert.Equal("http://pay.cn-gateway.example/pp/v2Pay.do", jc.GetStatic<string>("PP_PaymentWebUrl"));
+                Assert.Equal("https://cn-gateway.example/pp/httpService.do", jc.GetStatic<string>("PP_SERVER_URL"));
+                Assert.Equal("https://pay.cn-gateway.example/pp/v2Pay.do", jc.GetStatic<string>("PP_PaymentWebUrl"));
             }
             finally
             {

@@ -68,9 +68,10 @@ namespace Renbemex.Service
                                 }
                                 
                             }
-                            catch
+                            catch (Exception e)
                             {
-
+                                gameServerGroup = null;
+                                UnityEngine.Debug.Log(e.Message);
                             }
                         }
                     };
