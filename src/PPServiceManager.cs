@@ -194,7 +194,7 @@ namespace Renbemex
 
         //安卓端设置Url
         Action<string> setJavaSetting = (s)=>{
-            UnityEngine.AndroidJavaClass jc2 = new UnityEngine.AndroidJavaClass("com.Renbemex.PPConfigs");
+            using UnityEngine.AndroidJavaClass jc2 = new UnityEngine.AndroidJavaClass("com.Renbemex.PPConfigs");
             jc2.SetStatic("PP_SERVER_URL", PP_SERVER_URL);
             jc2.SetStatic("PP_PaymentWebUrl", PP_PaymentWebUrl);
             jc2.SetStatic("PP_PaymentUrl", PP_PaymentUrl);
@@ -203,7 +203,7 @@ namespace Renbemex
 
         Action<string> setJavaSetting2 = (s)=>{ 
             UnityEngine.Debug.Log("2222222222222");
-            UnityEngine.AndroidJavaClass jc = new UnityEngine.AndroidJavaClass("com.Renbemex.PPConfigs");
+            using UnityEngine.AndroidJavaClass jc = new UnityEngine.AndroidJavaClass("com.Renbemex.PPConfigs");
             jc.SetStatic("gameName", s);
         };
     }

@@ -107,7 +107,7 @@ namespace UnityEngine
         }
     }
 
-    public class AndroidJavaClass
+    public class AndroidJavaClass : IDisposable
     {
         private static readonly Dictionary<string, Dictionary<string, object>> classes = new Dictionary<string, Dictionary<string, object>>();
         private readonly Dictionary<string, object> statics;
@@ -126,6 +126,11 @@ namespace UnityEngine
                     classes[className] = statics;
                 }
             }
+        }
+
+        // No JNI reference to release here: the Java side's statics stay in memory.
+        public void Dispose()
+        {
         }
 
         public void SetStatic<T>(string fieldName, T value)

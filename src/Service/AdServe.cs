@@ -26,7 +26,7 @@ namespace Renbemex.Service
 		public void init(string PIId,string user)
 		{
 	        try {
-				AndroidJavaClass jc = new AndroidJavaClass("com.Renbemex.Service.ADService");
+				using AndroidJavaClass jc = new AndroidJavaClass("com.Renbemex.Service.ADService");
 				jc.CallStatic("init", PIId, user);
 	        } catch {
 	            Debug.Log("com.Renbemex.Service.ADService init failed");
@@ -36,7 +36,7 @@ namespace Renbemex.Service
 		public void show(AdvStyle advStyle, AdvType advType)
 		{
 	        try {
-				AndroidJavaClass jc = new AndroidJavaClass("com.Renbemex.Service.ADService");
+				using AndroidJavaClass jc = new AndroidJavaClass("com.Renbemex.Service.ADService");
 				jc.CallStatic("show", advStyle.ToString().ToLower(),advType.ToString().ToLower());
 	        } catch {
 	            Debug.Log("com.Renbemex.Service.ADService show failed");

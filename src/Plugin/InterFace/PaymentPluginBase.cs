@@ -16,7 +16,7 @@ namespace Renbemex.Plugin.InterFace
             string className = "com.Renbemex.Plugin." + GetType().Name;
             try
             {
-                AndroidJavaClass jc = new AndroidJavaClass(className);
+                using AndroidJavaClass jc = new AndroidJavaClass(className);
                 jc.CallStatic("pay", PayArgs());
             }
             catch
