@@ -9,8 +9,8 @@ namespace Renbemex
     public class PPServiceManager
     {       
 
-        private static PPServiceManager pPServiceManager;
-        private static object lockObj1 = new object();  
+        private static PPServiceManager ppServiceManager;
+        private static object lockObj = new object();  
         private PPConfigs configs;
         private UserService userService;
         private PaymentService paymentService;
@@ -22,20 +22,20 @@ namespace Renbemex
 
         public static PPServiceManager GetInstance()
         {
-            if (pPServiceManager == null) {
-                pPServiceManager = new PPServiceManager ();
+            if (ppServiceManager == null) {
+                ppServiceManager = new PPServiceManager ();
             }
-            return pPServiceManager;
+            return ppServiceManager;
         }
 
         public PPConfigs GetPPConfigs()
         {
-            chenckPPConfigs();
+            checkPPConfigs();
             return configs;
         }
         public UserService GetUserService()
         {
-            chenckPPConfigs();
+            checkPPConfigs();
             if (userService==null) {
                 throw new Exception("UserService is not initialized, please call InitPPConfigs first");
             }
@@ -43,7 +43,7 @@ namespace Renbemex
         }
         public void Init(PPConfigs m_configs)
         {
-            lock (lockObj1) {
+            lock (lockObj) {
                 if (configs==null) {
                     configs = m_configs;
                 }
@@ -52,15 +52,15 @@ namespace Renbemex
         }
         public void InitUserService(UserServiceListener m_userServiceListener)
         {
-            lock (lockObj1) {
-                    chenckPPConfigs();
+            lock (lockObj) {
+                    checkPPConfigs();
                     userService = new UserService(configs, m_userServiceListener); 
             }
         }
 
         public PaymentService GetPaymentService()
         {
-            chenckPPConfigs();
+            checkPPConfigs();
             if (paymentService == null)
             {
                 throw new System.Exception("PaymentService is not initialized, please call InitPPConfigs first");
@@ -71,7 +71,7 @@ namespace Renbemex
 
         public GSService GetGSService()
         {
-            chenckPPConfigs();
+            checkPPConfigs();
             if (gsService == null)
             {
                 throw new System.Exception("GSService is not initialized, please call InitPPConfigs first");
@@ -82,23 +82,23 @@ namespace Renbemex
 
         public void InitPaymentService(PaymentServiceListener paymentServiceListener)
         {
-            lock (lockObj1)
+            lock (lockObj)
             {
-                chenckPPConfigs();
+                checkPPConfigs();
                 paymentService = new PaymentService(configs, paymentServiceListener);
             }
         }
 
         public void InitGSService(GSServiceListener gSServiceListener)
         {
-            lock (lockObj1)
+            lock (lockObj)
             {
-                chenckPPConfigs();
+                checkPPConfigs();
                 gsService = new GSService(configs, gSServiceListener);
             }
         }
 
-        private void chenckPPConfigs()
+        private void checkPPConfigs()
         {
             if (configs == null) {
                 throw new Exception ("PPConfigs is not initialized, please call InitPPConfigs first");
