@@ -183,7 +183,7 @@ namespace Renbemex
                 if(UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android)
                 {
                     UnityEngine.Debug.Log("23333333333");
-                    setJavaSetting2(this.gameName);
+                    setJavaGameName(this.gameName);
                 }
             }
             catch (Exception e)
@@ -201,7 +201,7 @@ namespace Renbemex
 			jc2.SetStatic("StandalonePayUrl", StandalonePayUrl);
 		};
 
-        Action<string> setJavaSetting2 = (s)=>{ 
+        Action<string> setJavaGameName = (s)=>{ 
             UnityEngine.Debug.Log("2222222222222");
             using UnityEngine.AndroidJavaClass jc = new UnityEngine.AndroidJavaClass("com.Renbemex.PPConfigs");
             jc.SetStatic("gameName", s);
