@@ -40,9 +40,9 @@ namespace Renbemex.Service
             });
         }
 
-        public void handlCallBack(string eventNameName,ServerResultMsg serverResultMsg, object state, Action<ServerResultMsg> callBack)
+        public void handlCallBack(string eventName,ServerResultMsg serverResultMsg, object state, Action<ServerResultMsg> callBack)
         {
-            switch(eventNameName)
+            switch(eventName)
             {
                 case "getLoginGameServers":
                     Action<ServerResultMsg> resultCallBack = callBack ?? ((msg) =>
@@ -60,9 +60,9 @@ namespace Renbemex.Service
                             {
                                 Dictionary<string,object> returnObjsDic = (MiniJSON.Json.Deserialize(smg.returnObjs)) as Dictionary<string, object>;
                                 gameServerGroup = Renbemex.Model.GameServerGroup.DeserializeFromJsonStr(returnObjsDic);
-                                List<object> gameServerList_s = MiniJSON.Json.Deserialize(gameServerGroup.GAME_SERVER) as List<object>;
+                                List<object> gameServerList = MiniJSON.Json.Deserialize(gameServerGroup.GAME_SERVER) as List<object>;
                                 gameServerGroup.gameServers = new List<gameServer>();
-                                foreach (object gameServerJsonObj in gameServerList_s) {
+                                foreach (object gameServerJsonObj in gameServerList) {
                                     Dictionary<string, object> gameServerDic = gameServerJsonObj as Dictionary<string, object>;
                                     gameServerGroup.gameServers.Add(gameServer.DeserializeFromJsonStr(gameServerDic));
                                 }
