@@ -7,9 +7,9 @@ namespace Renbemex.Plugin.Factory
 		
     public class PaymentPluginFactory
     {
-				public static string GetWebPayType(PayChannel PayChannel){
+				public static string GetWebPayType(PayChannel payChannel){
 
-						switch(PayChannel){
+						switch(payChannel){
 						case PayChannel.ALIPAY_WEB:
 								return "Alipay";
 						case PayChannel.PAYPAL_EC:
@@ -29,7 +29,7 @@ namespace Renbemex.Plugin.Factory
 						case PayChannel.CASHU:
 								return "CASHU";
 						default:
-								return  PayChannel.ToString();
+								return  payChannel.ToString();
 					}
 				}
 
