@@ -13,11 +13,8 @@ namespace Renbemex.Plugin.Factory
         }
         public static ISNSPlugin CreateInstance(SNSTYPE snsType)
         {
-            string cName = snsType.ToString();
             ClientType ClientType = PPServiceManager.GetInstance().GetPPConfigs().clientType;
-            ISNSPlugin snsPlugin = null;
-            snsPlugin = Renbemex.Plugin.SNSPluginFactory.CreateInstance(snsType);
-            return snsPlugin;
+            return Renbemex.Plugin.SNSPluginFactory.CreateInstance(snsType);
         }
     }
 }

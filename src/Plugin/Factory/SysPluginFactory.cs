@@ -14,9 +14,7 @@ namespace Renbemex.Plugin.Factory
         public static ISysPlugin CreateInstance()
         {
             var ClientType = PPServiceManager.GetInstance().GetPPConfigs().clientType;
-            ISysPlugin  syspulgin = null;
-            syspulgin = new SysPlugin();
-            return syspulgin;
+            return new SysPlugin();
         }
     }
 }

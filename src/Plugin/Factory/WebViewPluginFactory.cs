@@ -12,9 +12,7 @@ namespace Renbemex.Plugin.Factory
         public static IWebViewPlugin GetInstance()
         {
             var ClientType = PPServiceManager.GetInstance().GetPPConfigs().clientType;
-            IWebViewPlugin webPlugin = null;
-            webPlugin = WebViewPlugin.getInstance();
-            return webPlugin;
+            return WebViewPlugin.getInstance();
         }
     }
 }
